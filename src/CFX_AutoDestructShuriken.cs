@@ -1,0 +1,33 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+//Only for particle system!
+[RequireComponent(typeof(ParticleSystem))]
+public class CFX_AutoDestructShuriken : MonoBehaviour
+{
+	public bool OnlyDeactivate;
+
+	void OnEnable()
+	{
+		StartCoroutine("CheckIfAlive");
+	}
+
+	IEnumerator CheckIfAlive()
+	{
+		while (true)
+		{
+			yield return new WaitForSeconds(0.5f);
+			if (GetComponent<ParticleSystem>().IsAlive(true) == false)
+			{
+				if (OnlyDeactivate)
+				{
+					gameObject.SetActive(false);
+				}
+				else
+					GameObject.Destroy(gameObject);
+				break;
+			}
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Members have no explicit values, so reordering them changes their underlying integers.
+/// </summary>
+public enum direcctionForTuto
+{
+	tap,
+    right,
+    rightUp,
+    tapLeft,
+    left,
+    leftUp,
+    up
+}
