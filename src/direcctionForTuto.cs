@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public enum direcctionForTuto
 {
-	tap,
+	tapRight,
     right,
     rightUp,
     tapLeft,

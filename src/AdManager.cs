@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class AdManager : MonoBehaviour
+{
+    public bool tocontineu, isonlyad, forcoin;
+
+    public void ShowAd(string placement = "") { }
+}

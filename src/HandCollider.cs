@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class HandCollider : MonoBehaviour
+{
+    public static bool specialHit;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LevelProgress : MonoBehaviour
+{
+    public static string loadLevelName;
+}

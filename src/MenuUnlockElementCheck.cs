@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MenuUnlockElementCheck : MonoBehaviour
+{
+    public static MenuUnlockElementCheck myScript;
+    public string activepage;
+}

@@ -1,0 +1,5 @@
+[System.Serializable]
+public class levelsData
+{
+    public enemyType[] enemies;
+}
