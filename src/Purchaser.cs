@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using UnityEngine.Purchasing;
 
@@ -124,6 +125,17 @@ public class Purchaser : MonoBehaviour, IStoreListener
     public void checkProd(string proid)
     {
         StartCoroutine("checkProduct", proid);
+    }
+
+    IEnumerator checkProduct(string proid)
+    {
+        // Waits for Purchasing to finish initializing, then reports the product's state.
+        while (!IsInitialized())
+        {
+            yield return null;
+        }
+        Product product = m_StoreController.products.WithID(proid);
+        Debug.Log(string.Format("checkProduct: '{0}' {1}", proid, product != null && product.availableToPurchase ? "available" : "not found or not available"));
     }
 
     

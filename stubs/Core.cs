@@ -147,7 +147,7 @@ namespace UnityEngine
         public void StopAllCoroutines() { Engine.routines.RemoveAll(r => r.owner == this); }
     }
 
-    public class Coroutine { internal MonoBehaviour owner; internal IEnumerator routine; internal float due; }
+    public class Coroutine { internal MonoBehaviour owner; internal IEnumerator routine; internal float due; internal int after; }
     public class YieldInstruction { }
     public class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
 
@@ -169,6 +169,7 @@ namespace UnityEngine
         public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         public static List<string> log = new List<string>();
         public static string pendingScene, activeScene = "";
+        internal static int frames;
         public const float frame = 1f / 30;
 
         public static IEnumerable<GameObject> Objects { get { return objects.ToList(); } }
@@ -212,6 +213,7 @@ namespace UnityEngine
         /// <summary>Runs one frame of the given real time.</summary>
         public static void Step(float realTime = frame)
         {
+            frames++;
             Time.deltaTime = realTime * Time.timeScale;
             Time.time += Time.deltaTime;
             Time.timeSinceLevelLoad += Time.deltaTime;
@@ -221,7 +223,7 @@ namespace UnityEngine
             foreach (var b in live) if (b.started && b.isActiveAndEnabled) Call(b, "Update");
             foreach (var t in invokes.Where(t => t.due <= Time.time).OrderBy(t => t.due).ToList())
                 if (invokes.Remove(t) && t.target) Call(t.target, t.method, t.value);
-            foreach (var c in routines.Where(c => c.due <= Time.time).ToList()) Resume(c);
+            foreach (var c in routines.Where(c => c.after < frames && c.due <= Time.time).ToList()) Resume(c);
             Physics.Triggers();
             foreach (var o in doomed.ToList()) Kill(o);
             doomed.Clear();
@@ -239,7 +241,8 @@ namespace UnityEngine
                 if (!c.routine.MoveNext()) { routines.Remove(c); return; }
             }
             catch (Exception e) { routines.Remove(c); Error(e); return; }
-            c.due = c.routine.Current is WaitForSeconds w ? Time.time + w.seconds : Time.time + 1e-6f;
+            c.due = c.routine.Current is WaitForSeconds w ? Time.time + w.seconds : 0;
+            c.after = frames;
         }
 
         internal static void Register(GameObject g)
