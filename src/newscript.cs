@@ -97,7 +97,7 @@ public class newscript : MonoBehaviour
         {
             return;
         }
-        charUpgrade[currentplayer].currentpow = PlayerPrefs.GetInt("Player" + currentplayer);
+        charUpgrade[currentplayer].currentpow = PlayerPrefs.GetInt("Player_Pow" + currentplayer);
       
         if (charUpgrade[currentplayer].currentpow > charUpgrade[currentplayer].powers.Length) {
             return;

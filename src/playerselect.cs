@@ -22,8 +22,8 @@ public class playerselect : MonoBehaviour
     {
 
         players[MenuManager._instance.indexplayer].SetActive(true);
-        updateinfo();
         levelunlock = StaticVariables.unlockedLevels;
+        updateinfo();
     }
 
     // Update is called once per frame
