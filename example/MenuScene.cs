@@ -10,7 +10,7 @@ public static partial class Scenes
     {
         CameraAndAudio();
         var b = Add<Buttons>("Buttons");
-        Add<AdManager>("AdManager");
+        Ads();
         var m = Add<MenuManager>("MenuManager");
         var ui = Obj("Canvas");
         m.coinsText = Txt(ui, "Coins");

@@ -54,6 +54,11 @@ public static partial class Scenes
         return cam;
     }
 
+    public static void Ads()
+    {
+        Add<AdManager>("AdManager").gameObject.AddComponent<MenuUnlockElementCheck>();
+    }
+
     public static void Loading()
     {
         Add<LevelProgress>("LevelProgress");
