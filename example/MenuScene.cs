@@ -34,8 +34,8 @@ public static partial class Scenes
         Btn(m.storyUi, "Next", b.OnStoryNextClicked);
 
         m.themeUi = page("Themes");
-        Btn(m.themeUi, "Theme1", () => b.OnThemesBtn(1));
-        Btn(Obj("Theme2", m.themeUi), "Lock", b.OnThemeLockClick);
+        var themes = new[] { Btn(m.themeUi, "Theme1", () => b.OnThemesBtn(1)).gameObject, Obj("Theme2", m.themeUi) };
+        Btn(themes[1], "Lock", b.OnThemeLockClick);
         Btn(m.themeUi, "Back", b.OnThemeSelHome);
 
         m.levelUi = page("Levels");
@@ -114,5 +114,25 @@ public static partial class Scenes
         Btn(m.storeUi, "BuyNoads", () => Purchaser.instance.BuyNoads());
         Btn(m.storeUi, "RestorePurchases", () => Purchaser.instance.RestorePurchases());
         Btn(m.storeUi, "Back", b.OnBackOfStore);
+
+        m.themeUi.AddComponent<Themesel>().Objetoscale = themes;
+        Obj("Glow", home).AddComponent<Pingpong>();
+        Obj("PlayGlow", menuPage.PlayButton).AddComponent<Pingpong1>();
+        var sign = Add<SC_TrignometricRotation>("Sign");
+        sign.AngleLimit = new Vector3(0, 0, 10);
+        sign.RotationFrequency = new Vector3(0, 0, 2);
+        Camera.main.gameObject.AddComponent<MenuAnim>().mainCamera = Camera.main.transform;
+
+        var intro = Add<EnemyMEnu>("IntroFighter");
+        var kick = intro.gameObject.AddComponent<Animator>();
+        kick.AddEvent("kick", 0.5f, "puncheffect");
+        kick.AddEvent("kick", 1f, "puncheffect1");
+        intro.Bike = Obj("Bike");
+        intro.Enemy = Obj("IntroEnemy");
+        intro.Enemy.AddComponent<Animator>();
+        intro.Puncheff = Effect("PunchEffect");
+        intro.instantiatepos = new[] { Obj("PunchAt", intro.Enemy).transform, Obj("KickAt", intro.Enemy).transform };
+        intro.punchsound = intro.gameObject.AddComponent<AudioSource>();
+        intro.Kicksound = intro.gameObject.AddComponent<AudioSource>();
     }
 }

@@ -47,11 +47,21 @@ public static partial class Scenes
         cam.tag = "MainCamera";
         cam.AddComponent<Camera>();
         cam.AddComponent<AudioSource>();
+        cam.AddComponent<takeScreenShot>();
         var audio = Add<AudioManager>("AudioManager");
         audio._selfAudio = audio.gameObject.AddComponent<AudioSource>();
         foreach (var f in typeof(AudioManager).GetFields(BindingFlags.Public | BindingFlags.Instance))
             if (f.FieldType == typeof(AudioClip)) f.SetValue(audio, new AudioClip { name = f.Name });
         return cam;
+    }
+
+    /// <summary>A particle effect that destroys itself once it has played, kept out of the scene to be copied.</summary>
+    public static GameObject Effect(string name)
+    {
+        var e = Obj(name);
+        e.AddComponent<ParticleSystem>();
+        e.AddComponent<CFX_AutoDestructShuriken>();
+        return Engine.Prefab(e);
     }
 
     public static void Ads()

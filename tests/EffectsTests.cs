@@ -1,0 +1,58 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class EffectsTests
+{
+    static int Count(string name) { return Engine.Objects.Count(g => g.name == name); }
+
+    [Fact]
+    public void TheMenuIntroSpawnsPunchEffectsThatDestroyThemselves()
+    {
+        Host.Boot();
+        Engine.Run(3);
+        Assert.Equal(2, Count("PunchEffect"));
+        Assert.Equal(2, Engine.log.Count(l => l.StartsWith("+++")));
+        Assert.Contains("Rec", Engine.Objects.First(g => g.name == "IntroEnemy").GetComponent<Animator>().triggers);
+        Engine.Run(2);
+        Assert.Equal(0, Count("PunchEffect"));
+        Assert.Contains("stop", Engine.Objects.First(g => g.name == "IntroEnemy").GetComponent<Animator>().triggers);
+    }
+
+    [Fact]
+    public void MenuPagePopsInSlowlyBeforeTheIntroAndQuicklyAfter()
+    {
+        Host.Boot();
+        var title = Engine.Objects.First(g => g.name == "Title").transform;
+        Assert.True(title.localScale.x < 0.5f);
+        Engine.Run(1);
+        Assert.Equal(1, title.localScale.x, 2);
+        Object.FindObjectOfType<CheckIntro>().IntroShown = true;
+        Host.Do("click Settings");
+        Host.Do("click Home");
+        Host.Do("wait 0.1");
+        Assert.Equal(1, title.localScale.x, 2);
+    }
+
+    [Fact]
+    public void KeyGWritesNumberedScreenshots()
+    {
+        var dir = Directory.CreateTempSubdirectory().FullName;
+        var was = Directory.GetCurrentDirectory();
+        Directory.SetCurrentDirectory(dir);
+        try
+        {
+            Host.Boot();
+            Host.Do("key G");
+            Host.Do("key G");
+            Assert.True(File.Exists("Fighter_ScreenShot-1280X720-0.png"));
+            Assert.True(File.Exists("Fighter_ScreenShot-1280X720-1.png"));
+        }
+        finally
+        {
+            Directory.SetCurrentDirectory(was);
+            Directory.Delete(dir, true);
+        }
+    }
+}
