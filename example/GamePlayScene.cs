@@ -10,6 +10,7 @@ public static partial class Scenes
     {
         var cam = CameraAndAudio();
         var bt = Add<Buttons>("Buttons");
+        Ads();
         var gm = Add<GameManager>("GameManager");
         var ui = gm._uiManager = Add<UiManager>("Canvas");
         var play = ui.playAreaUi = Obj("PlayArea", ui.gameObject);
@@ -95,15 +96,8 @@ public static partial class Scenes
         p.lineCastTarget = Part("LineCastTarget", 3).transform;
         p.lineCastTarget.localPosition = new Vector3(0, 0, 3);
         gm.particlePosForLeg = Part("LegParticlePos", 1);
-        GameObject Fx(string name)
-        {
-            var f = Obj(name);
-            f.AddComponent<ParticleSystem>();
-            f.AddComponent<CFX_AutoDestructShuriken>();
-            return Engine.Prefab(f);
-        }
-        gm._legLeftParticle = Fx("LegLeftParticle");
-        gm._legRightParticle = Fx("LegRightParticle");
+        gm._legLeftParticle = Effect("LegLeftParticle");
+        gm._legRightParticle = Effect("LegRightParticle");
 
         var ce = cam.AddComponent<CameraEffect>();
         ce.target = p.transform;

@@ -12,15 +12,18 @@ using UnityEngine.UI;
 /// </summary>
 public static class Host
 {
+    static Dictionary<FieldInfo, object> statics;
+
+    /// <summary>A fresh start: the game's statics as they were first, no saved settings, the menu loaded.</summary>
     public static void Boot()
     {
-        foreach (var t in typeof(CharacterControl).Assembly.GetTypes())
+        if (statics == null)
         {
-            if (t.ContainsGenericParameters || t.GetCustomAttribute<System.Runtime.CompilerServices.CompilerGeneratedAttribute>() != null) continue;
-            foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                if (!f.IsLiteral && !f.IsInitOnly && f.DeclaringType == t) f.SetValue(null, null);
-            t.TypeInitializer?.Invoke(null, null);
+            statics = typeof(CharacterControl).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+                .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                .Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
         }
+        foreach (var s in statics) s.Key.SetValue(null, s.Value);
         Engine.Reset();
         Engine.scenes["Menu"] = Scenes.Menu;
         Engine.scenes["Loading"] = Scenes.Loading;

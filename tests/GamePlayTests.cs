@@ -31,13 +31,6 @@ public class GamePlayTests
         for (int i = 0; i < count; i++) { Do(move); Do("wait 0.4"); }
     }
 
-    /// <summary>AdManager, MenuUnlockElementCheck (#6) for the buttons reaching them.</summary>
-    static void Ads()
-    {
-        if (Object.FindObjectOfType<AdManager>() == null) new GameObject("Ads").AddComponent<AdManager>();
-        if (MenuUnlockElementCheck.myScript == null) MenuUnlockElementCheck.myScript = new GameObject("Unlock").AddComponent<MenuUnlockElementCheck>();
-    }
-
     static int Played(AudioClip clip) => AudioManager._instance._camAudio.played.Count(c => c == clip);
 
     [Fact]
@@ -109,9 +102,8 @@ public class GamePlayTests
         Assert.True(Time.timeScale < 0.9f && CameraEffect._instance.yOffset == 4 && !HandCollider.specialHit);
         Assert.Equal((gameState.levelCompleted, 2, 150, "150", 1), (Gm._state, PlayerPrefs.GetInt("unlockedLevls"), PlayerPrefs.GetInt("totalScore"), CheckForNext.myScript.TotalScore.text, Played(AudioManager._instance.levelCompleted)));
         Assert.True(Gm._uiManager.levelCompleteUi.activeSelf);
-        Ads();
-        Engine.Objects.SelectMany(g => g.GetComponents<Button>()).First(b => b.name == "Next" && b.gameObject.activeInHierarchy).onClick.Invoke();
-        Assert.True(MenuManager.gotoLevelSelction && Engine.pendingScene == "Loading");
+        Assert.Contains("buttons: Level1,", Do("click Next"));
+        Assert.Equal(150, StaticVariables.totalScore);
     }
 
     [Fact]
@@ -119,13 +111,11 @@ public class GamePlayTests
     {
         var cc = Fight();
         var ui = Gm._uiManager;
-        Ads();
         cc.GotHit(84);
         Assert.False(ui.levelfailvideo.gameObject.activeSelf);
         cc.GotHit(1);
         Assert.True(ui.levelfailvideo.gameObject.activeSelf && !ui.playAreaUi.activeSelf && !GameManager.usecontrol);
         Do("click Continue");
-        Buttons.myScript.AfterVideo();
         Assert.Equal(100, cc.playerhealthVal);
         Assert.True(GameManager.usecontrol && ui.playAreaUi.activeSelf && !ui.levelfailvideo.gameObject.activeSelf);
         cc.GotHit(85);
@@ -135,6 +125,7 @@ public class GamePlayTests
         cc = Fight();
         cc.GotHit(85);
         Do("wait 7");
+        Assert.False(Gm._uiManager.levelfailvideo.gameObject.activeSelf);
         Assert.Equal((gameState.levelFailed, playercharacterState.dead), (Gm._state, cc._state));
     }
 
