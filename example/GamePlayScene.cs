@@ -99,6 +99,20 @@ public static partial class Scenes
         gm._legLeftParticle = Effect("LegLeftParticle");
         gm._legRightParticle = Effect("LegRightParticle");
 
+        var crate = Add<BoxTemp>("Crate");
+        crate.gameObject.AddComponent<MeshRenderer>();
+        crate.transform.position = new Vector3(0, 0, 4);
+        var street = Add<MeshCombiner>("Street");
+        street.gameObject.AddComponent<MeshFilter>();
+        street.gameObject.AddComponent<MeshRenderer>();
+        for (int i = 0; i < 3; i++)
+        {
+            var wall = Obj("Wall" + i, street.gameObject);
+            wall.transform.localPosition = new Vector3(i * 10 - 10, 0, 5);
+            wall.AddComponent<MeshFilter>().sharedMesh = new Mesh { vertices = new[] { Vector3.zero, new Vector3(10, 0, 0), new Vector3(10, 4, 0), new Vector3(0, 4, 0) } };
+            wall.AddComponent<MeshRenderer>();
+        }
+
         var ce = cam.AddComponent<CameraEffect>();
         ce.target = p.transform;
         ce.yOffset = 2;

@@ -55,4 +55,22 @@ public class EffectsTests
             Directory.Delete(dir, true);
         }
     }
+
+    [Fact]
+    public void GamePlayScenerySettles()
+    {
+        Host.Boot();
+        PlayerPrefs.SetString("tutoComplete", "true");
+        Engine.LoadNow("GamePlay");
+        Engine.Run(0.1f);
+        var street = Object.FindObjectOfType<MeshCombiner>();
+        Assert.Equal(12, street.GetComponent<MeshFilter>().mesh.vertices.Length);
+        Assert.Contains(new Vector3(20, 4, 5), street.GetComponent<MeshFilter>().mesh.vertices);
+        Assert.Single(street.GetComponentsInChildren<MeshFilter>());
+        var crate = Object.FindObjectOfType<BoxTemp>().GetComponent<MeshRenderer>().material;
+        Engine.Run(7);
+        Assert.True(crate.color.a > 0.1f && crate.color.a < 0.9f);
+        Engine.Run(4);
+        Assert.Equal(0, crate.color.a);
+    }
 }
