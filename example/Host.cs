@@ -103,7 +103,8 @@ public static class Host
         var text = "scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name + "\n"
             + "buttons: " + string.Join(", ", Active<Button>().Select(b => b.name)) + "\n"
             + "texts: " + string.Join(", ", Active<Text>().Where(t => t.text != "").Select(t => t.name + "=" + t.text)) + "\n"
-            + "bars: " + string.Join(", ", Active<Image>().Where(i => i.type == Image.Type.Filled).Select(i => i.name + " " + i.fillAmount.ToString("0.00"))) + "\n";
+            + "bars: " + string.Join(", ", Active<Image>().Where(i => i.type == Image.Type.Filled).Select(i => i.name + " " + i.fillAmount.ToString("0.00"))) + "\n"
+            + "effects: " + string.Join(", ", Active<ParticleSystem>().Select(p => p.name)) + "\n";
         foreach (var l in Engine.log) text += "log: " + l + "\n";
         Engine.log.Clear();
         return text;
