@@ -67,37 +67,7 @@ public static partial class Scenes
         }).ToArray();
         em.levels = Enumerable.Range(1, 15).Select(i => new levelsData { enemies = Enumerable.Range(i, (i + 3) / 2).Select(k => (enemyType)(k % 7)).ToArray() }).ToArray();
 
-        var p = Add<CharacterControl>("Player");
-        var pg = p.gameObject;
-        p.transform.rotation = Quaternion.Euler(0, 90, 0);
-        pg.AddComponent<Animator>().AddEvent("Hit", 0.2f, "OnPunch");
-        pg.AddComponent<CharacterController>();
-        pg.AddComponent<SwipeInput>();
-        p.isMineControl = true;
-        p.speed = 2;
-        p.damage = 10;
-        GameObject Part(string name, float z, bool hitBox = false)
-        {
-            var g = Obj(name, pg);
-            g.transform.localPosition = new Vector3(0, 0.5f, z);
-            if (hitBox)
-            {
-                var b = g.AddComponent<BoxCollider>();
-                b.isTrigger = true;
-                b.size = Vector3.one * 0.8f;
-                g.AddComponent<HandCollider>();
-            }
-            return g;
-        }
-        p.handCollider1 = Part("LeftHand", 0.8f, true);
-        p.handCollider2 = Part("RightHand", 0.8f, true);
-        p.legCollider1 = Part("LeftLeg", 1, true);
-        p.legCollider2 = Part("RightLeg", 1, true);
-        p.lineCastTarget = Part("LineCastTarget", 3).transform;
-        p.lineCastTarget.localPosition = new Vector3(0, 0, 3);
-        gm.particlePosForLeg = Part("LegParticlePos", 1);
-        gm._legLeftParticle = Effect("LegLeftParticle");
-        gm._legRightParticle = Effect("LegRightParticle");
+        Player(gm, cam).isMineControl = true;
 
         var crate = Add<BoxTemp>("Crate");
         crate.gameObject.AddComponent<MeshRenderer>();
@@ -112,11 +82,55 @@ public static partial class Scenes
             wall.AddComponent<MeshFilter>().sharedMesh = new Mesh { vertices = new[] { Vector3.zero, new Vector3(10, 0, 0), new Vector3(10, 4, 0), new Vector3(0, 4, 0) } };
             wall.AddComponent<MeshRenderer>();
         }
+    }
 
+    /// <summary>A fighter at x facing the origin (+x when at it): animator with its Hit event, hit boxes, line-cast target.</summary>
+    public static CharacterControl Fighter(string name, float x)
+    {
+        var p = Add<CharacterControl>(name);
+        var pg = p.gameObject;
+        p.transform.position = p.target = new Vector3(x, 0, 0);
+        p.transform.rotation = Quaternion.Euler(0, x > 0 ? -90 : 90, 0);
+        pg.AddComponent<Animator>().AddEvent("Hit", 0.2f, "OnPunch");
+        pg.AddComponent<CharacterController>();
+        p.speed = 2;
+        p.damage = 10;
+        p.handCollider1 = Part(pg, "LeftHand", 0.8f, true);
+        p.handCollider2 = Part(pg, "RightHand", 0.8f, true);
+        p.legCollider1 = Part(pg, "LeftLeg", 1, true);
+        p.legCollider2 = Part(pg, "RightLeg", 1, true);
+        p.lineCastTarget = Part(pg, "LineCastTarget", 3).transform;
+        p.lineCastTarget.localPosition = new Vector3(0, 0, 3);
+        return p;
+    }
+
+    /// <summary>The player's fighter at the origin facing +x, with the swipe reader, the leg particles and the camera following it.</summary>
+    public static CharacterControl Player(GameManager gm, GameObject cam)
+    {
+        var p = Fighter("Player", 0);
+        p.gameObject.AddComponent<SwipeInput>();
+        gm.particlePosForLeg = Part(p.gameObject, "LegParticlePos", 1);
+        gm._legLeftParticle = Effect("LegLeftParticle");
+        gm._legRightParticle = Effect("LegRightParticle");
         var ce = cam.AddComponent<CameraEffect>();
         ce.target = p.transform;
         ce.yOffset = 2;
         ce.distance = 6;
         ce.lookOffset = 1;
+        return p;
+    }
+
+    static GameObject Part(GameObject pg, string name, float z, bool hitBox = false)
+    {
+        var g = Obj(name, pg);
+        g.transform.localPosition = new Vector3(0, 0.5f, z);
+        if (hitBox)
+        {
+            var b = g.AddComponent<BoxCollider>();
+            b.isTrigger = true;
+            b.size = Vector3.one * 0.8f;
+            g.AddComponent<HandCollider>();
+        }
+        return g;
     }
 }

@@ -22,13 +22,17 @@ public class GameManager : MonoBehaviour
 
     void Start()
     {
-        StaticVariables.tutoShown = PlayerPrefs.GetString(playerprefsStrings.tutoComplete.ToString(), "false");
+        // Only a scene with the tutorial (not the two-player fight) holds a new player to it.
+        StaticVariables.tutoShown = _tutoManager == null ? "true" : PlayerPrefs.GetString(playerprefsStrings.tutoComplete.ToString(), "false");
         usecontrol = true;
         currentShield = PlayerPrefs.GetInt(playerprefsStrings.currentSelectedPower.ToString());
         AudioManager._instance.ChangeSound(AudioManager._instance.playArea);
         // A new player sees the story, then the tutorial.
         _uiManager.storyUi.SetActive(StaticVariables.tutoShown == "false");
-        _tutoManager.gameObject.SetActive(StaticVariables.tutoShown == "false");
+        if (_tutoManager != null)
+        {
+            _tutoManager.gameObject.SetActive(StaticVariables.tutoShown == "false");
+        }
     }
 
     void Update()

@@ -31,7 +31,7 @@ public class HandCollider : MonoBehaviour
         }
         else if (StaticVariables.multiPlayerGame && fighter != null && fighter != self)
         {
-            fighter.GotHitMultiPlayer(false);
+            fighter.GotHitMultiPlayer(!self.isMineControl);
         }
         else
         {
