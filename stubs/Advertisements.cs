@@ -10,8 +10,7 @@ namespace UnityEngine.Advertisements
     public static class Advertisement
     {
         public static ShowResult nextResult = ShowResult.Finished;
-        public static bool isInitialized { get; private set; }
-        public static void Initialize(string gameId, bool testMode = false) { isInitialized = true; }
+        public static void Initialize(string gameId, bool testMode = false) { }
         public static bool IsReady(string placementId = null) { return true; }
         public static void Show(string placementId = null, ShowOptions options = null)
         {

@@ -144,7 +144,6 @@ namespace UnityEngine
             Engine.Resume(c);
             return c;
         }
-        public void StopAllCoroutines() { Engine.routines.RemoveAll(r => r.owner == this); }
     }
 
     public class Coroutine { internal MonoBehaviour owner; internal IEnumerator routine; internal float due; internal int after; }
@@ -153,8 +152,6 @@ namespace UnityEngine
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class RequireComponent : Attribute { public RequireComponent(Type type) { } }
-    [AttributeUsage(AttributeTargets.Field)]
-    public class SerializeField : Attribute { }
 
     /// <summary>The host's side of the engine: it registers scenes, runs frames and reads the log.</summary>
     public static class Engine
