@@ -103,7 +103,7 @@ public static partial class Scenes
         Btn(m.settingsUi, "Home", b.OnSettingsHomeClick);
 
         m.creditsUi = page("Credits");
-        Txt(m.creditsUi, "Credits", "Made by the street fighter team");
+        Txt(m.creditsUi, "Credits", "Made by the game's team");
         Btn(m.creditsUi, "Home", b.OnSettingsHomeClick);
 
         m.storeUi = page("Store");
