@@ -36,7 +36,7 @@ public class iTween : MonoBehaviour
 
     static iTween Launch(GameObject target, string kind, Hashtable args)
     {
-        foreach (var old in target.GetComponentsInChildren<iTween>(true).Where(t => t.gameObject == target && t.kind == kind)) DestroyImmediate(old);
+        foreach (var old in target.GetComponents<iTween>().Where(t => t.kind == kind)) DestroyImmediate(old);
         var t = target.AddComponent<iTween>();
         t.kind = kind;
         t.args = args;
