@@ -73,12 +73,13 @@ public static partial class Scenes
         crate.gameObject.AddComponent<MeshRenderer>();
         crate.transform.position = new Vector3(0, 0, 4);
         var street = Add<MeshCombiner>("Street");
+        street.transform.position = new Vector3(0, 0, 5);
         street.gameObject.AddComponent<MeshFilter>();
         street.gameObject.AddComponent<MeshRenderer>();
         for (int i = 0; i < 3; i++)
         {
             var wall = Obj("Wall" + i, street.gameObject);
-            wall.transform.localPosition = new Vector3(i * 10 - 10, 0, 5);
+            wall.transform.localPosition = new Vector3(i * 10 - 10, 0, 0);
             wall.AddComponent<MeshFilter>().sharedMesh = new Mesh { vertices = new[] { Vector3.zero, new Vector3(10, 0, 0), new Vector3(10, 4, 0), new Vector3(0, 4, 0) } };
             wall.AddComponent<MeshRenderer>();
         }

@@ -38,7 +38,7 @@ public class CameraEffect : MonoBehaviour
 
     void OnDisable()
     {
-        if (_instance != null)
+        if (_instance == this)
         {
             _instance = null;
         }

@@ -278,7 +278,7 @@ public class CharacterControl : MonoBehaviour
     /// </summary>
     public void TakeInputSwipe(swipes swipe)
     {
-        if (_state == playercharacterState.dead && canHit)
+        if (_state == playercharacterState.dead || !canHit)
         {
             return;
         }
@@ -576,8 +576,9 @@ public class CharacterControl : MonoBehaviour
         // drops under 100.
         GameManager._instance._uiManager.playerHealth.fillAmount = playerhealthVal / 100f;
         print(playerhealthVal + "playerhealthVal");
-        // At 15 or below, the continue-by-video offer opens instead of the hit reaction.
-        if (playerhealthVal <= 15)
+        // At 15 or below, the continue-by-video offer opens instead of the hit reaction; at 0 or
+        // below the player dies.
+        if (playerhealthVal <= 15 && playerhealthVal > 0)
         {
             GameManager._instance.Levelfaildvideo();
         }

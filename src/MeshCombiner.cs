@@ -8,7 +8,7 @@ public class MeshCombiner : MonoBehaviour {
 		CombineInstance[] combine = new CombineInstance[meshFilters.Length];
 		for(int i =0 ; i < meshFilters.Length ; i++){
 			combine[i].mesh = meshFilters[i].sharedMesh;
-			combine[i].transform = meshFilters[i].transform.localToWorldMatrix;
+			combine[i].transform = transform.worldToLocalMatrix * meshFilters[i].transform.localToWorldMatrix;
 			meshFilters[i].gameObject.active = false;
 		}
 		transform.GetComponent<MeshFilter>().mesh = new Mesh();

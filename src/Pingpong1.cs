@@ -12,25 +12,25 @@ public class Pingpong1 : MonoBehaviour
 
     void OnComplete()
     {
-        iTween.ScaleTo(gameObject, iTween.Hash("x", 1, "y", 1, "z", 1, "time", 0.8, "delay", 1, "easetype", "easeOutElasticNarsing"));
+        iTween.ScaleTo(gameObject, iTween.Hash("x", 1, "y", 1, "z", 1, "time", 0.8, "delay", 1, "easetype", "easeOutElastic"));
         iTween.FadeTo(gameObject, iTween.Hash("alpha", 1, "time", 0.2, "delay", 1, "easetype", "easeincubic"));
     }
 
     void OnComplete1()
     {
-        iTween.ScaleTo(gameObject, iTween.Hash("x", 1, "y", 1, "z", 1, "time", 0.8, "delay", 1, "easetype", "easeOutElasticNarsing"));
+        iTween.ScaleTo(gameObject, iTween.Hash("x", 1, "y", 1, "z", 1, "time", 0.8, "delay", 1, "easetype", "easeOutElastic"));
         iTween.FadeTo(gameObject, iTween.Hash("alpha", 1, "time", 0.2, "delay", 1, "easetype", "easeincubic"));
     }
 
     void youBlink1()
     {
-        iTween.ScaleTo(gameObject, iTween.Hash("x", 1, "y", 1, "z", 1, "time", 2, "delay", 0, "easetype", "easeOutElasticNarsing"));
+        iTween.ScaleTo(gameObject, iTween.Hash("x", 1, "y", 1, "z", 1, "time", 2, "delay", 0, "easetype", "easeOutElastic"));
         Invoke("youBlink2", 1f);
     }
 
     void youBlink2()
     {
-        iTween.ScaleTo(gameObject, iTween.Hash("x", 1.2, "y", 1.2, "z", 0, "time", 2, "delay", 0, "easetype", "easeOutElasticNarsing"));
+        iTween.ScaleTo(gameObject, iTween.Hash("x", 1.2, "y", 1.2, "z", 0, "time", 2, "delay", 0, "easetype", "easeOutElastic"));
         Invoke("youBlink1", 1f);
     }
 

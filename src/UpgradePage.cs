@@ -29,10 +29,16 @@ public class UpgradePage : MonoBehaviour
     }
     public void PurchaseButton()
     {
-
+        if (powerNo >= playerUp[currentplayer].PowerCost.Length)
+        {
+            return;
+        }
         if (StaticVariables.totalScore >= playerUp[currentplayer].PowerCost[powerNo])
         {
-            PlayerPrefs.SetInt("HeroPower", powerNo + 1);
+            StaticVariables.totalScore -= playerUp[currentplayer].PowerCost[powerNo];
+            PlayerPrefs.SetInt(playerprefsStrings.totalScore.ToString(), StaticVariables.totalScore);
+            powerNo++;
+            PlayerPrefs.SetInt("HeroPower", powerNo);
         }
     }
 }

@@ -93,6 +93,10 @@ public class newscript : MonoBehaviour
             BuyButton.SetActive(false);
             Prise.text = "Full";
         }
+        else
+        {
+            BuyButton.SetActive(true);
+        }
         if (charUpgrade[currentplayer].currentpow>= charUpgrade[currentplayer].powers.Length)
         {
             return;

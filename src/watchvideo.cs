@@ -51,7 +51,7 @@ public class watchvideo : MonoBehaviour
     {
         if (ispopupOpen)
         {
-            fillamount -= 0.005f;
+            fillamount -= 0.15f * Time.deltaTime;
             if (fillamount > 0)
             {
                 RoundBar.fillAmount = fillamount;

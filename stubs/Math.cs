@@ -185,6 +185,15 @@ namespace UnityEngine
         {
             get { var l = Matrix4x4.TRS(localPosition, localRotation, localScale); return parent == null ? l : parent.localToWorldMatrix * l; }
         }
+        public Matrix4x4 worldToLocalMatrix
+        {
+            get
+            {
+                var s = localScale;
+                var l = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1 / s.x, 1 / s.y, 1 / s.z)) * Matrix4x4.TRS(Vector3.zero, Inverse(localRotation), Vector3.one) * Matrix4x4.TRS(-localPosition, Quaternion.identity, Vector3.one);
+                return parent == null ? l : l * parent.worldToLocalMatrix;
+            }
+        }
         public Vector3 position
         {
             get { return parent == null ? localPosition : parent.localToWorldMatrix.MultiplyPoint(localPosition); }

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 
 public class iTween : MonoBehaviour
 {
-    public enum EaseType { linear, easeOutBack, easeInCubic }
+    public enum EaseType { linear, easeOutBack, easeInCubic, easeOutElastic }
 
     string kind;
     Hashtable args;
@@ -74,6 +74,7 @@ public class iTween : MonoBehaviour
         float t = duration <= 0 ? 1 : Mathf.Clamp01((elapsed - delay) / duration), e = t;
         if (ease == EaseType.easeOutBack) { float s = 1.70158f, u = t - 1; e = u * u * ((s + 1) * u + s) + 1; }
         else if (ease == EaseType.easeInCubic) e = t * t * t;
+        else if (ease == EaseType.easeOutElastic && t < 1) e = (float)Math.Pow(2, -10 * t) * Mathf.Sin((t * 10 - 0.75f) * 2 * Mathf.PI / 3) + 1;
         if (kind == "move") transform.position = Vector3.LerpUnclamped(from, to, e);
         else if (kind == "scale") transform.localScale = Vector3.LerpUnclamped(from, to, e);
         else Alpha = fromAlpha + (toAlpha - fromAlpha) * e;

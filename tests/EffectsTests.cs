@@ -65,7 +65,7 @@ public class EffectsTests
         Engine.Run(0.1f);
         var street = Object.FindObjectOfType<MeshCombiner>();
         Assert.Equal(12, street.GetComponent<MeshFilter>().mesh.vertices.Length);
-        Assert.Contains(new Vector3(20, 4, 5), street.GetComponent<MeshFilter>().mesh.vertices);
+        Assert.Contains(new Vector3(20, 4, 5), street.GetComponent<MeshFilter>().mesh.vertices.Select(v => street.transform.localToWorldMatrix.MultiplyPoint(v)));
         Assert.Single(street.GetComponentsInChildren<MeshFilter>());
         var crate = Object.FindObjectOfType<BoxTemp>().GetComponent<MeshRenderer>().material;
         Engine.Run(7);

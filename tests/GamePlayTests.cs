@@ -62,7 +62,7 @@ public class GamePlayTests
         Assert.True(Gm._uiManager.storyUi.activeSelf);
         Assert.Equal((0f, t), (Time.timeScale, Time.time));
         Do("click Next");
-        Do("wait 3");
+        Do("wait 4");
         Do("swipe left");
         Assert.Equal("Tap right", tuto.tutoText.text);
         Strikes("tap right");
@@ -121,6 +121,11 @@ public class GamePlayTests
         cc.GotHit(85);
         Assert.Contains("buttons: Replay, Menu\n", Do("click No"));
         Assert.Equal((gameState.levelFailed, playercharacterState.dead), (Gm._state, cc._state));
+
+        cc = Fight();
+        cc.GotHit(84);
+        cc.GotHit(20);
+        Assert.Equal((gameState.levelFailed, playercharacterState.dead, false), (Gm._state, cc._state, Gm._uiManager.levelfailvideo.gameObject.activeSelf));
 
         cc = Fight();
         cc.GotHit(85);

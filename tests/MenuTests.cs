@@ -72,6 +72,10 @@ public class MenuTests
         Assert.Equal((0, 4), (StaticVariables.totalScore, PlayerPrefs.GetInt("Player_Pow0")));
         Assert.Contains("Price=Full", screen);
         Assert.DoesNotContain("Buy", screen);
+        Assert.Contains("buttons: Buy,", Do("click Next"));
+        StaticVariables.totalScore = 1600;
+        Do("click Strength", "click Purchase", "click Purchase", "click Purchase");
+        Assert.Equal((100, 2), (StaticVariables.totalScore, PlayerPrefs.GetInt("HeroPower")));
     }
 
     [Fact]

@@ -60,7 +60,7 @@ public class MultiPlayerTests
         Engine.LoadNow("GamePlay");
         Do("wait 0.1");
         Do("click Next");
-        Do("wait 3");
+        Do("wait 4");
         Do("tap right");
         Assert.False(StaticVariables.multiPlayerGame);
         Assert.Equal("Swipe right", GameManager._instance._tutoManager.tutoText.text);
