@@ -60,8 +60,6 @@ public class CameraEffect : MonoBehaviour
         camDistanceVal = Mathf.SmoothDamp(camDistanceVal, 0, ref valVelocity, 0.6f);
 
 
-        float currentAngle = distance;
-        float rotAngle = 0;
         // Follow speed ramps from 0.1 toward 1 at 0.5 per second, reaching it in about 1.8 s, so
         // the camera drifts in slowly at level start.
         if (speedOfCamMovement < 1)
@@ -71,7 +69,7 @@ public class CameraEffect : MonoBehaviour
         Vector3 position = target.position;
         // The offset (0, yOffset, -distance) is rotated about Z by rotZVal. With rotZVal 180,
         // yOffset 4 becomes 4 below the target.
-        position += Quaternion.Euler(0, rotAngle, rotZVal) * new Vector3(0, yOffset, -currentAngle);
+        position += Quaternion.Euler(0, 0, rotZVal) * new Vector3(0, yOffset, -distance);
         // At 60 fps and speed 1, the camera covers about 1.7% of the remaining gap per frame.
         transform.position = Vector3.Lerp(transform.position, position, Time.deltaTime * speedOfCamMovement);
         transform.LookAt(target.position + new Vector3(0, lookOffset, 0));
